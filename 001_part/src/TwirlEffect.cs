@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[AddComponentMenu("Image Effects/Displacement/Twirl")]
+public class TwirlEffect : ImageEffectBase
+{
+	/// <summary>
+	/// Radius is set per axis, so X and Y can differ to give an elliptical twirl.
+	/// </summary>
+	public Vector2 radius = new Vector2(0.3f, 0.3f);
+	public float angle = 50;
+	/// <summary>
+	/// The default of 0.5, 0.5 places the centre in the middle of the frame.
+	/// </summary>
+	public Vector2 center = new Vector2(0.5f, 0.5f);
+
+	void OnRenderImage (RenderTexture source, RenderTexture destination)
+	{
+		ImageEffects.RenderDistortion (material, source, destination, angle, center, radius);
+	}
+}
