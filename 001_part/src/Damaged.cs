@@ -14,7 +14,7 @@ public class Damaged : MonoBehaviour {
 	
 	}
 
-	void OnCollisinEnter(Collision other)
+	void OnCollisionEnter(Collision other)
 	{
 
 		if (other.gameObject.tag == "damaged")

@@ -124,9 +124,9 @@ public class UIScript : MonoBehaviour {
 			dia_success.SetActive (true);
 			isGameOver = true;
 			DeactiveActiveAll (false);
-			// The total gains the score held before the assignment that follows.
-			PlayerPrefs.SetInt("totalScore",PlayerPrefs.GetInt("totalScore")+score);
+			// The level's score is set first, so the total gains the 500 shown.
 			score=500;
+			PlayerPrefs.SetInt("totalScore",PlayerPrefs.GetInt("totalScore")+score);
 
 		}
 	}
