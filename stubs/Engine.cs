@@ -134,7 +134,7 @@ namespace UnityEngine
 		Vector3 _position;
 		Transform _parent;
 		internal readonly List<Transform> children = new List<Transform>();
-		public Num.Quaternion rotation = Num.Quaternion.Identity;
+		internal Num.Quaternion rotation = Num.Quaternion.Identity;
 
 		public Vector3 position
 		{
