@@ -260,7 +260,7 @@ namespace UnityEngine
 			foreach (var d in destroys.Where(d => d.due <= Time.time).ToList())
 			{
 				destroys.Remove(d);
-				Remove(d.target);
+				Remove((GameObject)d.target);
 			}
 			Input.key = null;
 			if (pending < 0)
@@ -269,15 +269,10 @@ namespace UnityEngine
 			return true;
 		}
 
-		static void Remove(Object target)
+		// The scripts destroy whole objects only; children go with them.
+		static void Remove(GameObject g)
 		{
-			target.destroyed = true;
-			GameObject g = target as GameObject;
-			if (g == null)
-			{
-				((Component)target).gameObject.components.Remove((Component)target);
-				return;
-			}
+			g.destroyed = true;
 			foreach (Transform child in g.transform.children.ToList())
 				Remove(child.gameObject);
 			g.transform.parent = null;

@@ -35,7 +35,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return (Num.Vector3)a * d; }
-		public static Vector3 operator *(float d, Vector3 a) { return (Num.Vector3)a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return (Num.Vector3)a / d; }
 	}
 
