@@ -140,14 +140,17 @@ public class LevelScreenTests : Play
 	}
 
 	[Fact]
-	public void TheClockStandsStillWhilePausedAndFailsBelowZero()
+	public void EscapeOrThePauseButtonStopsTheClockWhichFailsBelowZero()
 	{
 		Host.Start(3);
 		UIScript ui = Get<UIScript>("Canvas");
-		Do("click BtnOk", "click Btn_Paused", "wait 5");
+		Do("click BtnOk", "key Escape", "wait 5");
+		Assert.Equal(3, Application.loadedLevel);
 		Assert.True(Shown("PauseDialog"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.InRange(ui.gametime, 59.9f, 60);
+		Do("click Btn_Resume", "click Btn_Paused");
+		Assert.True(Shown("PauseDialog"));
 		Do("click Btn_Resume", "wait 59");
 		Assert.False(Shown("FailedDialog"));
 		Do("wait 1.5");
@@ -156,16 +159,16 @@ public class LevelScreenTests : Play
 	}
 
 	[Fact]
-	public void DialogButtonsAndEscapeLoadScenes()
+	public void DialogButtonsLoadScenes()
 	{
-		foreach (var (move, scene) in new[] { ("click Btn_Restart", 3), ("click Btn_MainMenu", 2), ("click BtnLevels", 2), ("key Escape", 4) })
+		foreach (var (move, scene) in new[] { ("click Btn_Restart", 3), ("click Btn_MainMenu", 2), ("click BtnLevels", 2) })
 		{
 			Host.Start(3);
 			Do("click Btn_Paused");
 			GameObject loading = Find("Loading");
 			Do(move);
 			Assert.Equal(scene, Application.loadedLevel);
-			Assert.True(move == "key Escape" || loading.activeSelf, move);
+			Assert.True(loading.activeSelf, move);
 			Assert.True(move != "click Btn_Restart" || Time.timeScale == 1);
 		}
 	}

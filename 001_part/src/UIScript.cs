@@ -79,7 +79,7 @@ public class UIScript : MonoBehaviour {
 
 		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
-			Application.LoadLevel(Application.loadedLevel+1);
+			Dia_Paused ();
 			
 		}
 		mainTimeText.text = gameTime.ToString ();
