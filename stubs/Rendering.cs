@@ -14,7 +14,7 @@ namespace UnityEngine
 	public class Renderer : Behaviour
 	{
 		Material _material;
-		public Material material { get { return _material ??= new Material(); } set { _material = value; } }
+		public Material material { get { return _material ??= new Material(); } }
 	}
 
 	public class MeshRenderer : Renderer { }
