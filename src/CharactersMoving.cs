@@ -26,7 +26,6 @@ public class CharactersMoving : MonoBehaviour {
 		// set the movement of the character to be the walking animation
 		if (isMoving==true) {
 			animation.Play ("walk");
-			Vector3 forward = myself.TransformDirection (Vector3.forward);
 
 			Vector3 difference = target.transform.position - myself.position;
 			difference = difference.normalized * speed;

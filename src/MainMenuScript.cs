@@ -26,7 +26,7 @@ public class MainMenuScript : MonoBehaviour {
 				PlayerPrefs.SetInt ("LevelFlag", 0);
 			}
 		
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;	//keep device from going to sleep
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;	//keep device from going to sleep
 		isExitCalled = false;								//initial flag
 		if (PlayerPrefs.GetInt("RateUs") == 1) {PlayerPrefs.SetInt("RateUs", 0);}
 	}		

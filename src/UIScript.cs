@@ -71,7 +71,7 @@ public class UIScript : MonoBehaviour {
 
 		}
 		
-		levelName.text = Application.loadedLevelName.ToString ();
+		levelName.text = Application.loadedLevelName;
 	}
 	
 	void Update () 
