@@ -11,7 +11,7 @@ public class MovePassengerOut : MonoBehaviour {
 	void Start () {
 		
 		// The integer Random.Range excludes its upper bound, so it picks index 0 to 2.
-		Destroy( this.gameObject ,del[Random.Range(0,3)]);
+		Destroy( this.gameObject ,del[Random.Range(0,del.Length)]);
 	}
 
 	// Update is called once per frame
